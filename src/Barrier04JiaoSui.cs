@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class Barrier04JiaoSui : MonoBehaviour
+{
+
+    void OnCollisionEnter2D(Collision2D collider2D)
+    {
+        if (collider2D.collider.gameObject.name == "Player")
+        {
+            PlayerControllPanelView.instance.score.text = (int.Parse(PlayerControllPanelView.instance.score.text) + 10).ToString();
+
+            if (!RightBtnControl.instance.isInvincible)
+            {
+                Timer Time1 = Timer.createTimer("Timer");
+                Time1.startTiming(0.3f, OnComplete1, OnProcess, true, false, true);
+                // 设置重力
+                RightBtnControl.instance.playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
+                RightBtnControl.instance.playerPlayer.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+                // 限制
+                RightBtnControl.instance.isMovemove = false;
+                LeftBtnControl.instance.isMovemove = false;
+                BarrierSpawnSpawn.instance.isDead = false;
+            }
+            else
+            {
+                BarrierSpawnSpawn.instance.EnterbarrierJiaoSui(this.gameObject);
+            }
+        }
+    }
+    void OnProcess(float t)
+    {
+       
+    }
+    void OnComplete1()
+    {
+        RightBtnControl.instance.playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 1;
+        RightBtnControl.instance.playerPlayer.GetComponent<BoxCollider2D>().enabled = true;
+        RightBtnControl.instance.isMovemove = true;
+        LeftBtnControl.instance.isMovemove = true;
+        BarrierSpawnSpawn.instance.isDead = true;
+    }
+}

@@ -1,0 +1,170 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHandler {
+
+    public static RightBtnControl instance = null;
+
+    private bool isMoveRightRight;
+
+    public bool isMovemove;
+
+    public float rightSpeed;
+
+    public GameObject playerPlayer;
+
+    public bool isInvincible;
+
+    public bool isRetrograde;
+
+    public float temporary;
+
+
+    void Awake()
+    {
+        instance = this;
+
+        isMoveRightRight = false;
+        isMovemove = true;
+
+        playerPlayer = GameObject.Find("Player");
+
+        isInvincible = false;
+        isRetrograde = false;
+    }
+
+	// Use this for initialization
+	void Start ()
+    {
+        
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        if (isMoveRightRight && isMovemove) 
+        {
+            if (isRetrograde==false) {
+                playerPlayer.transform.Translate(Vector3.right * Time.deltaTime * rightSpeed);
+            }
+            else if(isRetrograde==true)
+            {
+                playerPlayer.transform.Translate(Vector3.left * Time.deltaTime * rightSpeed);
+            }
+        }
+	}
+
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        isMoveRightRight = true;
+    }
+
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        isMoveRightRight = false;
+    }
+
+    public void AddSmallCongCi()
+    {
+        GameObject obj = (GameObject)Instantiate(Resources.Load<GameObject>("Prefab/Anim/congciAnim"), playerPlayer.gameObject.transform.GetChild(0).transform);
+        obj.transform.localPosition = new Vector3(0, 0, 0);
+
+        playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
+
+        Timer timer = Timer.createTimer("Timer");
+
+        timer.startTiming(3, OnComplete1, OnProcess, true, false, true);
+        isInvincible = true;
+
+        temporary = bgAllControler.instance.bgSpeed; 
+        bgAllControler.instance.bgSpeed = 5;
+    }
+
+    public void AddLargeCongCi()
+    {
+        GameObject obj = (GameObject)Instantiate(Resources.Load<GameObject>("Prefab/Anim/congciAnim"), playerPlayer.gameObject.transform.GetChild(0).transform);
+        obj.transform.localPosition = new Vector3(0, 0, 0);
+
+        playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
+
+        Timer timer = Timer.createTimer("Timer");
+
+        timer.startTiming(5, OnComplete1, OnProcess, true, false, true);
+        isInvincible = true;
+
+        temporary = bgAllControler.instance.bgSpeed; 
+        bgAllControler.instance.bgSpeed = 5;
+    }
+    
+
+    void OnProcess(float t)
+    {
+        if (t == 0.02f)
+        {
+            playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
+            isInvincible = true;
+        }
+        else if (t == 0.03f)
+        {
+            playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
+            isInvincible = true;
+        }
+    }
+
+    void OnComplete1()
+    {
+        playerPlayer.transform.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 350));
+        playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 1;
+
+        PlayerControllPanelView.instance.score.text = (int.Parse(PlayerControllPanelView.instance.score.text) + 100).ToString();
+
+        Destroy(playerPlayer.gameObject.transform.GetChild(0).GetChild(0).transform.gameObject);
+        isInvincible = false;
+
+        bgAllControler.instance.bgSpeed = temporary;
+    }
+
+    public void AddForceForPlayer()
+    {
+        playerPlayer.transform.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 300));
+    }
+
+    //减去一点血
+    public void ReduceBlood()
+    {
+        if (GameManager.Instance.level > 0)
+        {
+            GameManager.Instance.TurnLevel(2, 1);
+        }
+        else
+        {
+            ReDuceHeart();
+        }
+    }
+
+    //减去一颗心
+    public void ReDuceHeart()
+    {
+        if (int.Parse(PlayerControllPanelView.instance.heartTxt.text) > 1)
+        {
+            PlayerControllPanelView.instance.heartTxt.text = (int.Parse(PlayerControllPanelView.instance.heartTxt.text) - 1).ToString();
+        }
+        else
+        {
+            PlayerControl.instance.Die();
+        }
+    }
+
+    public void Resurgence()
+    {
+        PlayerControllPanelView.instance.heartTxt.text = (int.Parse(PlayerControllPanelView.instance.heartTxt.text) - 1).ToString();
+
+        playerPlayer.transform.position = new Vector2(0, 3);
+        playerPlayer.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+
+        GameManager.Instance.InitLevel();
+
+    }
+}
