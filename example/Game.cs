@@ -341,6 +341,6 @@ public static class Game
         {
             return "count " + collection.Count;
         }
-        return Convert.ToString(value, CultureInfo.InvariantCulture) ?? "null";
+        return value == null ? "null" : Convert.ToString(value, CultureInfo.InvariantCulture);
     }
 }
