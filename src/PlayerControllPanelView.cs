@@ -233,7 +233,7 @@ public class PlayerControllPanelView : MonoBehaviour
                         isCompleteTask = false;
                     }
                 }
-                else if (GameManager.Instance.taskIndex == 8)
+                else if (GameManager.Instance.taskIndex == 9)
                 {
                     if (timer > 10000f)
                     {
