@@ -61,6 +61,7 @@ public static class Game
     {
         GameObject gameObject = new GameObject(name);
         gameObject.transform.SetParent(parent);
+        gameObject.transform.localPosition = Vector3.zero;
         gameObject.SetActive(active);
         return gameObject;
     }
