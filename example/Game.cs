@@ -17,16 +17,19 @@ using UnityEngine.UI;
 
 public static class Game
 {
-    static readonly string[] prefabs =
+    // Each prefab under the Resources path the scripts load, with its script.
+    static readonly (string path, Type script)[] prefabs =
     {
-        "Barrier/BarrierCommon:BarrierControler", "Blood/bloodTxt:BloodFlowerFlower", "Barrier/BarrierNoTxt:BarrierNoTxtnonono",
-        "Barrier/BarrierDead:BarrierDeadDead", "Barrier/ZengYi/BarrierHeart:Barrier04Heart", "Barrier/ZengYi/BarrierRed:Barrier04Red",
-        "Barrier/ZengYi/BarrierMp:Barrier04Mp", "Barrier/ZengYi/BarrierScore:Barrier04Score",
-        "Barrier/ZengYi/BarrierCongCiS:Barrier04CongCiS", "Barrier/ZengYi/BarrierCongCiL:Barrier04CongCiL",
-        "Barrier/JianYi/BarrierNoPower:Barrier04NoPower", "Barrier/JianYi/BarrierNiXing:Barrier04NiXing",
-        "Barrier/JianYi/BarrierHuaXing:Barrier04HuaXing", "Barrier/JianYi/BarrierLamp:Barrier04Lamp",
-        "Barrier/JianYi/BarrierJiaoSui:Barrier04JiaoSui", "Barrier/JianYi/BarrierTrap:Barrier04Trap",
-        "Barrier/JianYi/BarrierJianSu:Barrier04JianSu", "Other/jian:Jian04", "Anim/congciAnim:CongCiControl", "Train/Train:",
+        ("Barrier/BarrierCommon", typeof(BarrierControler)), ("Blood/bloodTxt", typeof(BloodFlowerFlower)),
+        ("Barrier/BarrierNoTxt", typeof(BarrierNoTxtnonono)), ("Barrier/BarrierDead", typeof(BarrierDeadDead)),
+        ("Barrier/ZengYi/BarrierHeart", typeof(Barrier04Heart)), ("Barrier/ZengYi/BarrierRed", typeof(Barrier04Red)),
+        ("Barrier/ZengYi/BarrierMp", typeof(Barrier04Mp)), ("Barrier/ZengYi/BarrierScore", typeof(Barrier04Score)),
+        ("Barrier/ZengYi/BarrierCongCiS", typeof(Barrier04CongCiS)), ("Barrier/ZengYi/BarrierCongCiL", typeof(Barrier04CongCiL)),
+        ("Barrier/JianYi/BarrierNoPower", typeof(Barrier04NoPower)), ("Barrier/JianYi/BarrierNiXing", typeof(Barrier04NiXing)),
+        ("Barrier/JianYi/BarrierHuaXing", typeof(Barrier04HuaXing)), ("Barrier/JianYi/BarrierLamp", typeof(Barrier04Lamp)),
+        ("Barrier/JianYi/BarrierJiaoSui", typeof(Barrier04JiaoSui)), ("Barrier/JianYi/BarrierTrap", typeof(Barrier04Trap)),
+        ("Barrier/JianYi/BarrierJianSu", typeof(Barrier04JianSu)), ("Other/jian", typeof(Jian04)),
+        ("Anim/congciAnim", typeof(CongCiControl)), ("Train/Train", null),
     };
 
     // Starts the player afresh at the menu.
@@ -35,16 +38,15 @@ public static class Game
         Engine.Clear();
         Engine.scenes[0] = BuildMenu;
         Engine.scenes[1] = BuildGame;
-        foreach (string entry in prefabs)
+        foreach ((string path, Type script) in prefabs)
         {
-            string[] parts = entry.Split(':');
-            GameObject prefab = new GameObject(parts[0].Substring(parts[0].LastIndexOf('/') + 1));
+            GameObject prefab = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
             prefab.AddComponent<BoxCollider2D>();
-            if (parts[1] != "")
+            if (script != null)
             {
-                prefab.AddComponent(typeof(GameManager).Assembly.GetType(parts[1]));
+                prefab.AddComponent(script);
             }
-            Engine.AddAsset("Prefab/" + parts[0], prefab);
+            Engine.AddAsset("Prefab/" + path, prefab);
         }
         Add<Text>("Text", Resources.Load<GameObject>("Prefab/Blood/bloodTxt").transform);
         GameObject ball = Resources.Load<GameObject>("Prefab/Anim/congciAnim");
