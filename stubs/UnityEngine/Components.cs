@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: camera, sprites and the 2D bodies. No rendering, no physics.
-using System;
 
 namespace UnityEngine
 {
