@@ -17,7 +17,8 @@ static class Play
         }
     }
 
-    // The menu of a new start; fresh clears the stored records first.
+    // The menu of a new start, with a seeded spawner (a pick of 16 puts out nothing); fresh clears
+    // the stored records first.
     public static void Menu(bool fresh = true)
     {
         if (fresh)
@@ -25,6 +26,7 @@ static class Play
             PlayerPrefs.DeleteAll();
         }
         Game.Start();
+        Do("seed 1");
     }
 
     // A run begun from the menu, past its first frame.
