@@ -54,8 +54,7 @@ public static class Game
         Engine.AddAsset("Pic/5/win", new Sprite { name = "win" });
         Engine.AddAsset("Pic/5/fait", new Sprite { name = "fait" });
         SceneManager.LoadScene(0);
-        // The frame that loads the menu, then its first frame, so its buttons are wired.
-        Engine.Frame();
+        // The frame that loads the menu.
         Engine.Frame();
     }
 

@@ -9,7 +9,10 @@ public class MenuTests
     {
         Play.Menu();
         GameManager manager = GameManager.Instance;
-        Play.Do("click startBtn", "wait 1");
+        Play.Do("click startBtn");
+        // The new scene's Starts have run before the next input: the pools are filled.
+        Assert.Equal(10, BarrierSpawnSpawn.instance.barrierQueueStruct.Count);
+        Play.Do("wait 1");
         Assert.Equal(1, Engine.sceneIndex);
         Assert.Same(manager, GameManager.Instance);
         Assert.Equal(new[] { "0", "3", "0" }, new[] { Play.Text("score"), Play.Text("heartTxt"), Play.Text("mpTxt") });
@@ -108,9 +111,9 @@ public class MenuTests
         Play.Menu();
         Play.Do("click ChooseBtn", "click leveBtn1", "click queding");
         PlayerControllPanelView.instance.heartTxt.text = "1";
-        Play.Do("enter Top", "click endBtn", "wait 0.02");
+        Play.Do("enter Top", "click endBtn", "click leveBtn1");
         Assert.Equal(0, Engine.sceneIndex);
-        Assert.NotNull(Play.Find("LevelPanel"));
+        Assert.Equal("坚持5秒\n奖励:速度增加", Play.Text("taskTxt"));
         Assert.Null(Play.Find("StartPanel"));
         Play.Menu(fresh: false);
         Assert.NotNull(Play.Find("StartPanel"));

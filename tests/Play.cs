@@ -29,11 +29,11 @@ static class Play
         Do("seed 1");
     }
 
-    // A run begun from the menu, past its first frame.
+    // A run begun from the menu.
     public static void Run()
     {
         Menu();
-        Do("click startBtn", "wait 0.02");
+        Do("click startBtn");
     }
 
     public static GameObject Find(string name)

@@ -126,7 +126,7 @@ public class RunTests
         Play.Do("click pauseBtn", "click retryBtn");
         Assert.Equal(1, Engine.sceneIndex);
         Assert.NotSame(hud, Hud);
-        Play.Do("wait 0.02", "click pauseBtn", "click MainBtn");
+        Play.Do("click pauseBtn", "click MainBtn");
         Assert.Equal(0, Engine.sceneIndex);
     }
 
@@ -134,7 +134,7 @@ public class RunTests
     {
         Play.Menu();
         PlayerPrefs.SetInt("Level", open);
-        Play.Do("click ChooseBtn", "click leveBtn" + level, "click queding", "wait 0.02");
+        Play.Do("click ChooseBtn", "click leveBtn" + level, "click queding");
     }
 
     [Fact]

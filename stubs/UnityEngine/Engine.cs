@@ -81,15 +81,8 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            List<MonoBehaviour> live = Active().SelectMany(gameObject => gameObject.GetComponents<MonoBehaviour>()).ToList();
-            foreach (MonoBehaviour behaviour in live)
-            {
-                if (behaviour.awoken && !behaviour.started && behaviour.isActiveAndEnabled)
-                {
-                    behaviour.started = true;
-                    Call(behaviour, "Start", null);
-                }
-            }
+            StartPending();
+            List<MonoBehaviour> live = Behaviours();
             foreach (string message in new[] { "Update", "FixedUpdate" })
             {
                 foreach (MonoBehaviour behaviour in live)
@@ -117,6 +110,27 @@ namespace UnityEngine
             if (sceneToLoad >= 0)
             {
                 Load(sceneToLoad);
+            }
+            // Unity's EventSystem hands out input during Update, after every pending Start.
+            StartPending();
+        }
+
+        static List<MonoBehaviour> Behaviours()
+        {
+            return Active().SelectMany(gameObject => gameObject.GetComponents<MonoBehaviour>()).ToList();
+        }
+
+        // Calls Start once on each awoken, active and enabled behaviour, those that a Start wakes too.
+        static void StartPending()
+        {
+            List<MonoBehaviour> pending;
+            while ((pending = Behaviours().Where(behaviour => behaviour.awoken && !behaviour.started && behaviour.isActiveAndEnabled).ToList()).Count > 0)
+            {
+                foreach (MonoBehaviour behaviour in pending.Where(behaviour => behaviour.isActiveAndEnabled))
+                {
+                    behaviour.started = true;
+                    Call(behaviour, "Start", null);
+                }
             }
         }
 
