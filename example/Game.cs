@@ -2,7 +2,8 @@
  * The host: does what Unity's loader and input would. Engine scene files are not here, so it
  * builds the two scenes, the prefabs and the sprites in code (objects named after the fields that
  * bind them, art left blank), runs the frames, and turns typed commands into input. The engine
- * stand-in has no physics, so contacts are typed too.
+ * stand-in has no physics, so contacts are typed too, but for those that Unity's physics makes by
+ * itself without any input.
  */
 using System;
 using System.Collections;
@@ -32,10 +33,14 @@ public static class Game
         ("Anim/congciAnim", typeof(CongCiControl)), ("Train/Train", null),
     };
 
+    // What the Player's collider touches, so that turning it off ends those contacts.
+    static readonly Dictionary<GameObject, Collision2D> contacts = new Dictionary<GameObject, Collision2D>();
+
     // Starts the player afresh at the menu.
     public static void Start()
     {
         Engine.Clear();
+        contacts.Clear();
         Engine.scenes[0] = BuildMenu;
         Engine.scenes[1] = BuildGame;
         foreach ((string path, Type script) in prefabs)
@@ -55,7 +60,7 @@ public static class Game
         Engine.AddAsset("Pic/5/fait", new Sprite { name = "fait" });
         SceneManager.LoadScene(0);
         // The frame that loads the menu.
-        Engine.Frame();
+        Frame();
     }
 
     static GameObject Make(string name, Transform parent, bool active = true)
@@ -224,7 +229,19 @@ public static class Game
                     break;
                 }
                 string message = words[0] == "touch" ? "OnCollisionEnter2D" : "OnCollisionExit2D";
-                Input(Nearest(name, player), name, target => Meet(player, target, message, new Collision2D(player.GetComponent<Collider2D>())));
+                Input(Nearest(name, player), name, target =>
+                {
+                    Collision2D collision = new Collision2D(player.GetComponent<Collider2D>());
+                    if (words[0] == "touch" && collision.collider.enabled)
+                    {
+                        contacts[target] = collision;
+                    }
+                    else
+                    {
+                        contacts.Remove(target);
+                    }
+                    Meet(player, target, message, collision);
+                });
                 break;
             case "enter":
                 string triggerName = words.Length > 1 ? words[1] : "";
@@ -241,7 +258,7 @@ public static class Game
             case "wait":
                 for (int frames = (int)Math.Round(double.Parse(name, CultureInfo.InvariantCulture) / Time.deltaTime); frames > 0; frames--)
                 {
-                    Engine.Frame();
+                    Frame();
                 }
                 break;
             case "seed":
@@ -294,7 +311,39 @@ public static class Game
         {
             Console.WriteLine(e);
         }
+        Frame();
+    }
+
+    // One frame, with the contacts that Unity's physics makes by itself around it.
+    static void Frame()
+    {
+        PhysicsContacts();
         Engine.Frame();
+        PhysicsContacts();
+    }
+
+    // A collider turned off ends its contacts, as Physics2D's callbacks on disable do; what the
+    // spawner put out (but the pools) enters Top once it has risen to Top's height.
+    static void PhysicsContacts()
+    {
+        foreach (KeyValuePair<GameObject, Collision2D> contact in contacts.Where(contact => !contact.Value.collider.enabled).ToList())
+        {
+            contacts.Remove(contact.Key);
+            contact.Key.SendMessage("OnCollisionExit2D", contact.Value);
+        }
+        GameObject top = GameObject.Find("Top");
+        GameObject spawn = GameObject.Find("BarrierSpawn");
+        if (top == null || spawn == null)
+        {
+            return;
+        }
+        foreach (Transform risen in Enumerable.Range(0, spawn.transform.childCount).Select(spawn.transform.GetChild).ToList())
+        {
+            if (risen.name != "BarrierPool" && risen.name != "BloodPool" && risen.position.y >= top.transform.position.y)
+            {
+                top.SendMessage("OnTriggerEnter2D", risen.GetComponent<Collider2D>());
+            }
+        }
     }
 
     static void Show(string name)

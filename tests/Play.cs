@@ -78,11 +78,11 @@ static class Play
             seed++;
         }
         Do("seed " + seed);
-        int before = Spawned().Count;
-        for (int frame = 0; frame < 60 && Spawned().Count == before; frame++)
+        List<GameObject> before = Spawned();
+        for (int frame = 0; frame < 60 && !Spawned().Except(before).Any(); frame++)
         {
             Do("wait 0.02");
         }
-        return Spawned().Last();
+        return Spawned().Except(before).Last();
     }
 }

@@ -96,6 +96,38 @@ public class PlayTests
         }
     }
 
+    // Top takes back by itself what rises to it, on the frame it gets there, the label too.
+    [Fact]
+    public void WhatRisesToTopGoesBackToItsPool()
+    {
+        Play.Run();
+        GameObject barrier = Play.Spawn(0);
+        GameObject label = barrier.GetComponent<BarrierControler>().barrierTxtOb;
+        float y = 0;
+        for (int frame = 0; frame < 1000 && Parent(barrier) == "BarrierSpawn"; frame++)
+        {
+            y = barrier.transform.position.y;
+            Play.Do("wait 0.02");
+        }
+        Assert.InRange(y, 5.9f, 6f);
+        Assert.Equal("BarrierPool", Parent(barrier));
+        Assert.Equal("BloodPool", Parent(label));
+    }
+
+    // Pausing turns the Player's collider off, which ends its contacts; after continue one is typed anew.
+    [Fact]
+    public void PauseEndsThePlayersContacts()
+    {
+        Play.Run();
+        Touch(0);
+        Play.Do("wait 0.5", "click pauseBtn");
+        int score = Play.Score;
+        Play.Do("wait 1", "click continueBtn", "wait 1");
+        Assert.Equal(score, Play.Score);
+        Play.Do("touch BarrierCommon(Clone)", "wait 0.5");
+        Assert.True(Play.Score > score);
+    }
+
     [Fact]
     public void TouchingANumberedBarrierCountsItDownToBreakIt()
     {
