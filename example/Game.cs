@@ -311,13 +311,14 @@ public static class Game
         {
             Console.WriteLine(e);
         }
+        // The input may have turned the Player's collider off.
+        PhysicsContacts();
         Frame();
     }
 
-    // One frame, with the contacts that Unity's physics makes by itself around it.
+    // One frame, then the contacts that Unity's physics makes by itself.
     static void Frame()
     {
-        PhysicsContacts();
         Engine.Frame();
         PhysicsContacts();
     }
