@@ -35,6 +35,8 @@ public static class Game
 
     // What the Player's collider touches, so that turning it off ends those contacts.
     static readonly Dictionary<GameObject, Collision2D> contacts = new Dictionary<GameObject, Collision2D>();
+    // What the spawner put out that stood below Top at the last check: only those can rise to it.
+    static HashSet<Transform> belowTop = new HashSet<Transform>();
 
     // Starts the player afresh at the menu.
     public static void Start()
@@ -324,7 +326,7 @@ public static class Game
     }
 
     // A collider turned off ends its contacts, as Physics2D's callbacks on disable do; what the
-    // spawner put out (but the pools) enters Top once it has risen to Top's height.
+    // spawner put out (but the pools) enters Top once it has risen from below to Top's height.
     static void PhysicsContacts()
     {
         foreach (KeyValuePair<GameObject, Collision2D> contact in contacts.Where(contact => !contact.Value.collider.enabled).ToList())
@@ -338,13 +340,16 @@ public static class Game
         {
             return;
         }
-        foreach (Transform risen in Enumerable.Range(0, spawn.transform.childCount).Select(spawn.transform.GetChild).ToList())
+        List<Transform> spawned = Enumerable.Range(0, spawn.transform.childCount).Select(spawn.transform.GetChild)
+            .Where(risen => risen.name != "BarrierPool" && risen.name != "BloodPool").ToList();
+        foreach (Transform risen in spawned)
         {
-            if (risen.name != "BarrierPool" && risen.name != "BloodPool" && risen.position.y >= top.transform.position.y)
+            if (belowTop.Contains(risen) && risen.position.y >= top.transform.position.y)
             {
                 top.SendMessage("OnTriggerEnter2D", risen.GetComponent<Collider2D>());
             }
         }
+        belowTop = new HashSet<Transform>(spawned.Where(risen => risen.position.y < top.transform.position.y));
     }
 
     static void Show(string name)

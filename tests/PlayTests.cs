@@ -96,16 +96,23 @@ public class PlayTests
         }
     }
 
-    // Top takes back by itself what rises to it, on the frame it gets there, the label too.
+    // Top takes back by itself what rises to it, on the frame it gets there, the label too; a label
+    // taken out of a pool that stands above Top (from some 4 s on) has not risen, so it follows its barrier.
     [Fact]
     public void WhatRisesToTopGoesBackToItsPool()
     {
         Play.Run();
+        for (int second = 0; second < 8; second++)
+        {
+            Play.Do("seed 21", "wait 1");
+        }
+        Assert.True(Play.Find("BloodPool").transform.position.y > Play.Find("Top").transform.position.y);
         GameObject barrier = Play.Spawn(0);
         GameObject label = barrier.GetComponent<BarrierControler>().barrierTxtOb;
         float y = 0;
         for (int frame = 0; frame < 1000 && Parent(barrier) == "BarrierSpawn"; frame++)
         {
+            Assert.Equal("BarrierSpawn", Parent(label));
             y = barrier.transform.position.y;
             Play.Do("wait 0.02");
         }
