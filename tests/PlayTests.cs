@@ -256,6 +256,10 @@ public class PlayTests
         Assert.Equal(1, LeftBtnControl.instance.leftSpeed);
         Play.Do("leave BarrierJianSu(Clone)");
         Assert.Equal(3, RightBtnControl.instance.rightSpeed);
+        RightBtnControl.instance.isInvincible = true;
+        Play.Do("touch BarrierJianSu(Clone)", "leave BarrierJianSu(Clone)");
+        Assert.Equal(3, RightBtnControl.instance.rightSpeed);
+        RightBtnControl.instance.isInvincible = false;
 
         Touch(22);
         Assert.InRange(BarrierSpawnSpawn.instance.barrierJianQueue.Count, 5, 7);
