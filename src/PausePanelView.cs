@@ -19,6 +19,7 @@ public class PausePanelView : MonoBehaviour
             RightBtnControl.instance.isMovemove = true;
             LeftBtnControl.instance.isMovemove = true;
             BarrierSpawnSpawn.instance.isDead = true;
+            PlayerControllPanelView.instance.isBeginTimer = true;
             this.gameObject.SetActive(false);
 
 

@@ -31,6 +31,7 @@ public class PlayerControl : MonoBehaviour
         RightBtnControl.instance.isMovemove = false;
         LeftBtnControl.instance.isMovemove = false;
         BarrierSpawnSpawn.instance.isDead = false;
+        PlayerControllPanelView.instance.isBeginTimer = false;
 
         endPanelPanel.gameObject.SetActive(true);
 

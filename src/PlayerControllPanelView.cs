@@ -66,6 +66,7 @@ public class PlayerControllPanelView : MonoBehaviour
             RightBtnControl.instance.isMovemove = false;
             LeftBtnControl.instance.isMovemove = false;
             BarrierSpawnSpawn.instance.isDead = false;
+            isBeginTimer = false;
             // Only when the player's first child has a child of its own is that child's
             // CongCiControl disabled and the scene object named "Timer" paused; otherwise the
             // Timer keeps running.

@@ -88,6 +88,9 @@ public class RunTests
         Assert.False(LeftBtnControl.instance.isMovemove);
         Assert.False(BarrierSpawnSpawn.instance.isDead);
         Assert.Equal("fait", Play.Find("endImage").GetComponent<UnityEngine.UI.Image>().sprite.name);
+        float timer = Hud.timer;
+        Play.Do("wait 1");
+        Assert.Equal(timer, Hud.timer);
         GameManager manager = GameManager.Instance;
         Play.Do("click endBtn");
         Assert.Equal(0, Engine.sceneIndex);
@@ -107,7 +110,9 @@ public class RunTests
         float y = Play.Find("bg").transform.position.y;
         int spawned = Play.Spawned().Count;
         string score = Play.Text("score");
+        float timer = Hud.timer;
         Play.Do("wait 4");
+        Assert.Equal(timer, Hud.timer);
         Assert.Equal(1, congCi.childCount);
         Assert.False(congCi.GetChild(0).GetComponent<CongCiControl>().enabled);
         Assert.Equal(y, Play.Find("bg").transform.position.y);
@@ -119,6 +124,7 @@ public class RunTests
         Assert.True(Play.Player.GetComponent<BoxCollider2D>().enabled);
         Assert.Equal(0, Play.Body.gravityScale);
         Play.Do("wait 3");
+        Assert.True(Hud.timer > timer);
         Assert.Equal(0, congCi.childCount);
         Assert.True(Play.Find("bg").transform.position.y > y);
 
