@@ -16,7 +16,7 @@ public class BgSizeControl : MonoBehaviour
 
         print("camera.size:   " + render.sprite + "\ncamera.pixelHeight:   " + camera.pixelHeight);
 
-        render.size = new Vector2(camera.pixelWidth, camera.pixelHeight);
+        render.size = new Vector2(camera.orthographicSize * 2 * camera.pixelWidth / camera.pixelHeight, camera.orthographicSize * 2);
         transform.localPosition=new Vector3(0,0,5);
 	}
 }

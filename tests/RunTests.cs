@@ -221,7 +221,7 @@ public class RunTests
             float size = 6 * (1500f / 750f) / (1334f / 750f);
             Assert.Equal(size, camera.orthographicSize, 4);
             Assert.Equal(6 - size, camera.transform.position.y, 4);
-            Assert.Equal(new Vector2(750, 1500).ToString(), Play.Find("bgSprite").GetComponent<SpriteRenderer>().size.ToString());
+            Assert.Equal(new Vector2(size * 2 * 750 / 1500, size * 2).ToString(), Play.Find("bgSprite").GetComponent<SpriteRenderer>().size.ToString());
             Assert.Equal(6 - size - size - 1, Play.Find("WallDown").transform.position.y, 4);
         }
         finally
