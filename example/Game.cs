@@ -167,8 +167,8 @@ public static class Game
             Make("Effect" + i, effects, false);
         }
         PlayerControl control = player.AddComponent<PlayerControl>();
-        control.boyRoleRole = Make("Boy", player.transform, false);
-        control.grilRoleRole = Make("Girl", player.transform, false);
+        control.boyRole = Make("Boy", player.transform, false);
+        control.girlRole = Make("Girl", player.transform, false);
         Add<LeftBtnControl>("LeftBtn", null);
         Add<RightBtnControl>("RightBtn", null);
 
@@ -191,7 +191,7 @@ public static class Game
         end.endBtn = Add<Button>("endBtn", end.transform);
         end.endImage = Add<Image>("endImage", end.transform);
         end.gameObject.SetActive(false);
-        control.endPanelPanel = end.gameObject;
+        control.endPanel = end.gameObject;
 
         Add<RemoreImpediment>("Top", null).transform.position = new Vector2(0, 6);
         Add<WallDown>("WallDown", null).camera = camera;

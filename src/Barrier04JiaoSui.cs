@@ -11,14 +11,14 @@ public class Barrier04JiaoSui : MonoBehaviour
 
             if (!RightBtnControl.instance.isInvincible)
             {
-                Timer Time1 = Timer.createTimer("Timer");
-                Time1.startTiming(0.3f, OnComplete1, OnProcess, true, false, true);
+                Timer timer = Timer.createTimer("Timer");
+                timer.startTiming(0.3f, OnComplete1, OnProcess, true, false, true);
                 // 设置重力
-                RightBtnControl.instance.playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
-                RightBtnControl.instance.playerPlayer.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+                RightBtnControl.instance.player.GetComponent<Rigidbody2D>().gravityScale = 0;
+                RightBtnControl.instance.player.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
                 // 限制
-                RightBtnControl.instance.isMovemove = false;
-                LeftBtnControl.instance.isMovemove = false;
+                RightBtnControl.instance.isMove = false;
+                LeftBtnControl.instance.isMove = false;
                 BarrierSpawnSpawn.instance.isDead = false;
             }
             else
@@ -33,10 +33,10 @@ public class Barrier04JiaoSui : MonoBehaviour
     }
     void OnComplete1()
     {
-        RightBtnControl.instance.playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 1;
-        RightBtnControl.instance.playerPlayer.GetComponent<BoxCollider2D>().enabled = true;
-        RightBtnControl.instance.isMovemove = true;
-        LeftBtnControl.instance.isMovemove = true;
+        RightBtnControl.instance.player.GetComponent<Rigidbody2D>().gravityScale = 1;
+        RightBtnControl.instance.player.GetComponent<BoxCollider2D>().enabled = true;
+        RightBtnControl.instance.isMove = true;
+        LeftBtnControl.instance.isMove = true;
         BarrierSpawnSpawn.instance.isDead = true;
     }
 }

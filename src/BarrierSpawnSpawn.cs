@@ -65,15 +65,15 @@ public class BarrierSpawnSpawn : MonoBehaviour
         for (int i = 0; i < 10; i++)
         {
             // 血量障碍物
-            GameObject barrierTmpTmp = Instantiate(Resources.Load<GameObject>("Prefab/Barrier/BarrierCommon"));
-            barrierTmpTmp.transform.SetParent(BarrierPosObject);
-            barrierTmpTmp.transform.localPosition = Vector3.zero;
+            GameObject barrierTmp = Instantiate(Resources.Load<GameObject>("Prefab/Barrier/BarrierCommon"));
+            barrierTmp.transform.SetParent(BarrierPosObject);
+            barrierTmp.transform.localPosition = Vector3.zero;
             // 血量
             GameObject bloodTmp = Instantiate(Resources.Load<GameObject>("Prefab/Blood/bloodTxt"), BloodPosObject);
             bloodTmp.transform.localPosition = Vector3.zero;
             // 放入对象池
             bloodQueueStruct.Enqueue(bloodTmp);
-            barrierQueueStruct.Enqueue(barrierTmpTmp);
+            barrierQueueStruct.Enqueue(barrierTmp);
         }
         // 第二组
         for (int i = 0; i < 6; i++)
@@ -108,20 +108,20 @@ public class BarrierSpawnSpawn : MonoBehaviour
         //无敌
         for (int i = 0; i < 6; i++)
         {
-            GameObject barrireRedtmp = Instantiate(Resources.Load<GameObject>("Prefab/Barrier/ZengYi/BarrierRed"));
-            barrireRedtmp.transform.SetParent(BarrierPosObject);
-            barrireRedtmp.transform.localPosition = Vector3.zero;
+            GameObject barrierRedtmp = Instantiate(Resources.Load<GameObject>("Prefab/Barrier/ZengYi/BarrierRed"));
+            barrierRedtmp.transform.SetParent(BarrierPosObject);
+            barrierRedtmp.transform.localPosition = Vector3.zero;
             //放入队列
-            barrierRedQueue.Enqueue(barrireRedtmp);
+            barrierRedQueue.Enqueue(barrierRedtmp);
         }
         //MP
         for (int i = 0; i < 5; i++)
         {
-            GameObject barriremptmp = Instantiate(Resources.Load<GameObject>("Prefab/Barrier/ZengYi/BarrierMp"));
-            barriremptmp.transform.SetParent(BarrierPosObject);
-            barriremptmp.transform.localPosition = Vector3.zero;
+            GameObject barrierMptmp = Instantiate(Resources.Load<GameObject>("Prefab/Barrier/ZengYi/BarrierMp"));
+            barrierMptmp.transform.SetParent(BarrierPosObject);
+            barrierMptmp.transform.localPosition = Vector3.zero;
             //放入队列
-            barrierMpQueue.Enqueue(barriremptmp);
+            barrierMpQueue.Enqueue(barrierMptmp);
         }
         //分数
         for (int i = 0; i < 3; i++)
@@ -135,19 +135,19 @@ public class BarrierSpawnSpawn : MonoBehaviour
         //从慢到快
         for (int i = 0; i < 4; i++)
         {
-            GameObject barriressltmp = Instantiate(Resources.Load<GameObject>("Prefab/Barrier/ZengYi/BarrierCongCiS"));
-            barriressltmp.transform.SetParent(BarrierPosObject);
-            barriressltmp.transform.localPosition = Vector3.zero;
+            GameObject barrierCongCiStmp = Instantiate(Resources.Load<GameObject>("Prefab/Barrier/ZengYi/BarrierCongCiS"));
+            barrierCongCiStmp.transform.SetParent(BarrierPosObject);
+            barrierCongCiStmp.transform.localPosition = Vector3.zero;
             //放入队列
-            barrierCongCiSQueue.Enqueue(barriressltmp);
+            barrierCongCiSQueue.Enqueue(barrierCongCiStmp);
         }
         for (int i = 0; i < 4; i++)
         {
-            GameObject barriressltmp = Instantiate(Resources.Load<GameObject>("Prefab/Barrier/ZengYi/BarrierCongCiL"));
-            barriressltmp.transform.SetParent(BarrierPosObject);
-            barriressltmp.transform.localPosition = Vector3.zero;
+            GameObject barrierCongCiLtmp = Instantiate(Resources.Load<GameObject>("Prefab/Barrier/ZengYi/BarrierCongCiL"));
+            barrierCongCiLtmp.transform.SetParent(BarrierPosObject);
+            barrierCongCiLtmp.transform.localPosition = Vector3.zero;
             //放入队列
-            barrierCongCiLQueue.Enqueue(barriressltmp);
+            barrierCongCiLQueue.Enqueue(barrierCongCiLtmp);
         }
         //技能不可用
         for (int i = 0; i < 3; i++)
@@ -248,7 +248,7 @@ public class BarrierSpawnSpawn : MonoBehaviour
                 barrierTmp.transform.position = new Vector2(Random.Range(-1.79f, 1.79f), -6.1f);
                 barrierTmp.transform.SetParent(this.transform);
                 barrierTmp.GetComponent<BarrierControler>().barrierTxtOb = blood;
-                blood.GetComponent<BloodFlowerFlower>().targetTarget = barrierTmp;
+                blood.GetComponent<BloodFlowerFlower>().target = barrierTmp;
             }
             else if (itemID>=5&&itemID<7)
             {
@@ -406,7 +406,7 @@ public class BarrierSpawnSpawn : MonoBehaviour
     // 血量的进队列
     public void EnterBlood(GameObject blood)
     {
-        blood.gameObject.GetComponent<BloodFlowerFlower>().targetTarget = null;
+        blood.gameObject.GetComponent<BloodFlowerFlower>().target = null;
         bloodQueueStruct.Enqueue(blood.gameObject);
         blood.transform.SetParent(BloodPosObject);
         blood.transform.localPosition = Vector3.zero;

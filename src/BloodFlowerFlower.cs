@@ -3,14 +3,14 @@ using UnityEngine;
 public class BloodFlowerFlower : MonoBehaviour
 {
     // 目标对象（血量绑定的障碍物）
-    public GameObject targetTarget;
+    public GameObject target;
     void FixedUpdate()
         
     {
-        if (targetTarget!=null)
+        if (target!=null)
         {
 
-            transform.position = targetTarget.transform.position;
+            transform.position = target.transform.position;
         }
 
     }

@@ -119,9 +119,9 @@ public class GameManager : MonoBehaviour
 
     public void SetActiveFalse(int index)
     {
-        for (int i = 0; i < RightBtnControl.instance.playerPlayer.transform.GetChild(1).childCount; i++)
+        for (int i = 0; i < RightBtnControl.instance.player.transform.GetChild(1).childCount; i++)
         {
-            RightBtnControl.instance.playerPlayer.transform.GetChild(1).GetChild(i).gameObject.SetActive(false);
+            RightBtnControl.instance.player.transform.GetChild(1).GetChild(i).gameObject.SetActive(false);
         }
 
         if (index == -1)
@@ -129,6 +129,6 @@ public class GameManager : MonoBehaviour
             return;
         }
 
-        RightBtnControl.instance.playerPlayer.transform.GetChild(1).GetChild(index).gameObject.SetActive(true);
+        RightBtnControl.instance.player.transform.GetChild(1).GetChild(index).gameObject.SetActive(true);
     }
 }

@@ -7,14 +7,14 @@ public class LeftBtnControl : MonoBehaviour, IPointerDownHandler, IPointerUpHand
 
     public static LeftBtnControl instance = null;
     
-    private bool isMoveLeftLeft;
+    private bool isMoveLeft;
 
-    public bool isMovemove;
+    public bool isMove;
 
 
     public float leftSpeed;
 
-    public GameObject playerPlayer;
+    public GameObject player;
 
     public bool isRetrograde;
     public bool isHuaXing;
@@ -28,10 +28,10 @@ public class LeftBtnControl : MonoBehaviour, IPointerDownHandler, IPointerUpHand
 	// Use this for initialization
 	void Start ()
     {
-        playerPlayer = GameObject.Find("Player");
+        player = GameObject.Find("Player");
 
-        isMoveLeftLeft = false;
-        isMovemove = true;
+        isMoveLeft = false;
+        isMove = true;
         isRetrograde = false;
         isHuaXing = false;
 	}
@@ -40,31 +40,31 @@ public class LeftBtnControl : MonoBehaviour, IPointerDownHandler, IPointerUpHand
 	void Update ()
     {
 	
-        if (isMoveLeftLeft && isMovemove)
+        if (isMoveLeft && isMove)
         {
             if (isRetrograde == false)
             {
-                playerPlayer.transform.Translate(Vector3.left * Time.deltaTime * leftSpeed);
+                player.transform.Translate(Vector3.left * Time.deltaTime * leftSpeed);
             }
             else if (isRetrograde == true)
             {
-                playerPlayer.transform.Translate(Vector3.right * Time.deltaTime * leftSpeed);
+                player.transform.Translate(Vector3.right * Time.deltaTime * leftSpeed);
             }
         }
 
         if (isHuaXing == true)
         {
-            playerPlayer.transform.Translate(Vector3.right * Time.deltaTime * 2);
+            player.transform.Translate(Vector3.right * Time.deltaTime * 2);
         }
 	}
 
     public void OnPointerDown(PointerEventData eventData)
     {
-        isMoveLeftLeft = true;
+        isMoveLeft = true;
     }
 
     public void OnPointerUp(PointerEventData eventData)
     {
-        isMoveLeftLeft = false;
+        isMoveLeft = false;
     }
 }

@@ -13,21 +13,21 @@ public class PausePanelView : MonoBehaviour
         pauseBtn.onClick.AddListener(delegate ()
         {
 
-            RightBtnControl.instance.playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 1;
-            RightBtnControl.instance.playerPlayer.GetComponent<BoxCollider2D>().enabled = true;
+            RightBtnControl.instance.player.GetComponent<Rigidbody2D>().gravityScale = 1;
+            RightBtnControl.instance.player.GetComponent<BoxCollider2D>().enabled = true;
             bgAllControler.instance.isBgMove = true;
-            RightBtnControl.instance.isMovemove = true;
-            LeftBtnControl.instance.isMovemove = true;
+            RightBtnControl.instance.isMove = true;
+            LeftBtnControl.instance.isMove = true;
             BarrierSpawnSpawn.instance.isDead = true;
             PlayerControllPanelView.instance.isBeginTimer = true;
             this.gameObject.SetActive(false);
 
 
-            if (RightBtnControl.instance.playerPlayer.transform.GetChild(0).transform.childCount != 0)
+            if (RightBtnControl.instance.player.transform.GetChild(0).childCount != 0)
             {
-                RightBtnControl.instance.playerPlayer.transform.GetChild(0).transform.GetChild(0).GetComponent<CongCiControl>().enabled = true;
+                RightBtnControl.instance.player.transform.GetChild(0).GetChild(0).GetComponent<CongCiControl>().enabled = true;
                 GameObject.Find("Timer").GetComponent<Timer>().connitueTimer();
-                RightBtnControl.instance.playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
+                RightBtnControl.instance.player.GetComponent<Rigidbody2D>().gravityScale = 0;
 
             }
 

@@ -58,21 +58,21 @@ public class PlayerControllPanelView : MonoBehaviour
         {
             // Zero gravity and zero velocity hold the player in place, and turning off its
             // collider keeps hazard triggers from firing while paused.
-            RightBtnControl.instance.playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
-            RightBtnControl.instance.playerPlayer.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
-            RightBtnControl.instance.playerPlayer.GetComponent<BoxCollider2D>().enabled = false;
+            RightBtnControl.instance.player.GetComponent<Rigidbody2D>().gravityScale = 0;
+            RightBtnControl.instance.player.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+            RightBtnControl.instance.player.GetComponent<BoxCollider2D>().enabled = false;
             PausePanel.gameObject.SetActive(true);
             bgAllControler.instance.isBgMove = false;
-            RightBtnControl.instance.isMovemove = false;
-            LeftBtnControl.instance.isMovemove = false;
+            RightBtnControl.instance.isMove = false;
+            LeftBtnControl.instance.isMove = false;
             BarrierSpawnSpawn.instance.isDead = false;
             isBeginTimer = false;
             // Only when the player's first child has a child of its own is that child's
             // CongCiControl disabled and the scene object named "Timer" paused; otherwise the
             // Timer keeps running.
-            if (RightBtnControl.instance.playerPlayer.transform.GetChild(0).childCount != 0)
+            if (RightBtnControl.instance.player.transform.GetChild(0).childCount != 0)
             {
-                RightBtnControl.instance.playerPlayer.transform.GetChild(0).transform.GetChild(0).GetComponent<CongCiControl>().enabled = false;
+                RightBtnControl.instance.player.transform.GetChild(0).GetChild(0).GetComponent<CongCiControl>().enabled = false;
                 GameObject.Find("Timer").GetComponent<Timer>().pauseTimer();
             }
         });

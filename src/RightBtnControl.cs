@@ -6,13 +6,13 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
 
     public static RightBtnControl instance = null;
 
-    private bool isMoveRightRight;
+    private bool isMoveRight;
 
-    public bool isMovemove;
+    public bool isMove;
 
     public float rightSpeed;
 
-    public GameObject playerPlayer;
+    public GameObject player;
 
     public bool isInvincible;
 
@@ -25,10 +25,10 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
     {
         instance = this;
 
-        isMoveRightRight = false;
-        isMovemove = true;
+        isMoveRight = false;
+        isMove = true;
 
-        playerPlayer = GameObject.Find("Player");
+        player = GameObject.Find("Player");
 
         isInvincible = false;
         isRetrograde = false;
@@ -44,34 +44,34 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
 	// Update is called once per frame
 	void Update ()
     {
-        if (isMoveRightRight && isMovemove) 
+        if (isMoveRight && isMove) 
         {
             if (isRetrograde==false) {
-                playerPlayer.transform.Translate(Vector3.right * Time.deltaTime * rightSpeed);
+                player.transform.Translate(Vector3.right * Time.deltaTime * rightSpeed);
             }
             else if(isRetrograde==true)
             {
-                playerPlayer.transform.Translate(Vector3.left * Time.deltaTime * rightSpeed);
+                player.transform.Translate(Vector3.left * Time.deltaTime * rightSpeed);
             }
         }
 	}
 
     public void OnPointerDown(PointerEventData eventData)
     {
-        isMoveRightRight = true;
+        isMoveRight = true;
     }
 
     public void OnPointerUp(PointerEventData eventData)
     {
-        isMoveRightRight = false;
+        isMoveRight = false;
     }
 
     public void AddSmallCongCi()
     {
-        GameObject obj = (GameObject)Instantiate(Resources.Load<GameObject>("Prefab/Anim/congciAnim"), playerPlayer.gameObject.transform.GetChild(0).transform);
+        GameObject obj = (GameObject)Instantiate(Resources.Load<GameObject>("Prefab/Anim/congciAnim"), player.transform.GetChild(0));
         obj.transform.localPosition = new Vector3(0, 0, 0);
 
-        playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
+        player.GetComponent<Rigidbody2D>().gravityScale = 0;
 
         Timer timer = Timer.createTimer("Timer");
 
@@ -84,10 +84,10 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
 
     public void AddLargeCongCi()
     {
-        GameObject obj = (GameObject)Instantiate(Resources.Load<GameObject>("Prefab/Anim/congciAnim"), playerPlayer.gameObject.transform.GetChild(0).transform);
+        GameObject obj = (GameObject)Instantiate(Resources.Load<GameObject>("Prefab/Anim/congciAnim"), player.transform.GetChild(0));
         obj.transform.localPosition = new Vector3(0, 0, 0);
 
-        playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
+        player.GetComponent<Rigidbody2D>().gravityScale = 0;
 
         Timer timer = Timer.createTimer("Timer");
 
@@ -103,24 +103,24 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
     {
         if (t == 0.02f)
         {
-            playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
+            player.GetComponent<Rigidbody2D>().gravityScale = 0;
             isInvincible = true;
         }
         else if (t == 0.03f)
         {
-            playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 0;
+            player.GetComponent<Rigidbody2D>().gravityScale = 0;
             isInvincible = true;
         }
     }
 
     void OnComplete1()
     {
-        playerPlayer.transform.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 350));
-        playerPlayer.GetComponent<Rigidbody2D>().gravityScale = 1;
+        player.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 350));
+        player.GetComponent<Rigidbody2D>().gravityScale = 1;
 
         PlayerControllPanelView.instance.score.text = (int.Parse(PlayerControllPanelView.instance.score.text) + 100).ToString();
 
-        Destroy(playerPlayer.gameObject.transform.GetChild(0).GetChild(0).transform.gameObject);
+        Destroy(player.transform.GetChild(0).GetChild(0).gameObject);
         isInvincible = false;
 
         bgAllControler.instance.bgSpeed = temporary;
@@ -128,7 +128,7 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
 
     public void AddForceForPlayer()
     {
-        playerPlayer.transform.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 300));
+        player.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 300));
     }
 
     //减去一点血
@@ -161,8 +161,8 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
     {
         PlayerControllPanelView.instance.heartTxt.text = (int.Parse(PlayerControllPanelView.instance.heartTxt.text) - 1).ToString();
 
-        playerPlayer.transform.position = new Vector2(0, 3);
-        playerPlayer.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+        player.transform.position = new Vector2(0, 3);
+        player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 
         GameManager.Instance.InitLevel();
 

@@ -244,11 +244,11 @@ public class PlayTests
         Assert.Equal(6f, Play.Body.velocity.y, 3);
 
         Touch(21);
-        Assert.False(RightBtnControl.instance.isMovemove);
+        Assert.False(RightBtnControl.instance.isMove);
         Assert.False(BarrierSpawnSpawn.instance.isDead);
         Assert.Equal(0, Play.Body.gravityScale);
         Play.Do("wait 0.3");
-        Assert.True(LeftBtnControl.instance.isMovemove);
+        Assert.True(LeftBtnControl.instance.isMove);
         Assert.True(BarrierSpawnSpawn.instance.isDead);
         Assert.Equal(1, Play.Body.gravityScale);
 

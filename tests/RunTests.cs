@@ -85,7 +85,7 @@ public class RunTests
         Assert.Equal(0, Play.Body.gravityScale);
         Assert.False(Play.Player.GetComponent<BoxCollider2D>().enabled);
         Assert.False(bgAllControler.instance.isBgMove);
-        Assert.False(LeftBtnControl.instance.isMovemove);
+        Assert.False(LeftBtnControl.instance.isMove);
         Assert.False(BarrierSpawnSpawn.instance.isDead);
         Assert.Equal("fait", Play.Find("endImage").GetComponent<UnityEngine.UI.Image>().sprite.name);
         float timer = Hud.timer;
