@@ -111,7 +111,7 @@ public static class Game
         for (int i = 1; i <= 9; i++)
         {
             Button button = Add<Button>("leveBtn" + i, level.transform);
-            typeof(LevelPanel).GetField(i == 1 ? "leveBtnl" : "leveBtn" + i).SetValue(level, button);
+            typeof(LevelPanel).GetField("leveBtn" + i).SetValue(level, button);
             if (i > 1)
             {
                 Make("label", button.transform);

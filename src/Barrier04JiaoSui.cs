@@ -12,14 +12,14 @@ public class Barrier04JiaoSui : MonoBehaviour
             if (!RightBtnControl.instance.isInvincible)
             {
                 Timer timer = Timer.createTimer("Timer");
-                timer.startTiming(0.3f, OnComplete1, OnProcess, true, false, true);
+                timer.startTiming(0.3f, OnComplete, OnProcess, true, false, true);
                 // 设置重力
                 RightBtnControl.instance.player.GetComponent<Rigidbody2D>().gravityScale = 0;
                 RightBtnControl.instance.player.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
                 // 限制
                 RightBtnControl.instance.isMove = false;
                 LeftBtnControl.instance.isMove = false;
-                BarrierSpawnSpawn.instance.isDead = false;
+                BarrierSpawnSpawn.instance.isSpawn = false;
             }
             else
             {
@@ -31,12 +31,12 @@ public class Barrier04JiaoSui : MonoBehaviour
     {
        
     }
-    void OnComplete1()
+    void OnComplete()
     {
         RightBtnControl.instance.player.GetComponent<Rigidbody2D>().gravityScale = 1;
         RightBtnControl.instance.player.GetComponent<BoxCollider2D>().enabled = true;
         RightBtnControl.instance.isMove = true;
         LeftBtnControl.instance.isMove = true;
-        BarrierSpawnSpawn.instance.isDead = true;
+        BarrierSpawnSpawn.instance.isSpawn = true;
     }
 }

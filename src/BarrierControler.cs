@@ -8,11 +8,11 @@ public class BarrierControler : MonoBehaviour
     // 血量
     private Text barrierTxt;
     // 血量一减一累积定时器
-    private float Timer;
+    private float timer;
     // 血量一减一累积定时因子
-    private float Timeee;
+    private float interval;
     // 进入检测
-    private bool isDead;
+    private bool isCountDown;
     void OnCollisionEnter2D(Collision2D collider2D)
     {
         if (collider2D.collider.gameObject.name=="Player")
@@ -23,7 +23,7 @@ public class BarrierControler : MonoBehaviour
                 {
                     // 开启定时器
                     barrierTxt = barrierTxtOb.transform.GetChild(0).GetComponent<Text>();
-                    isDead = true;
+                    isCountDown = true;
                 }
             }
             else
@@ -39,29 +39,29 @@ public class BarrierControler : MonoBehaviour
         {
             if (barrierTxtOb != null)
             {
-                    isDead = false;
+                    isCountDown = false;
             }
           }
     }
 
     void Start()
     {
-        Timeee = 0.2f;
-        Timer = 0;
-        isDead = false;
+        interval = 0.2f;
+        timer = 0;
+        isCountDown = false;
     }
 
     void Update()
     {
-        if (isDead)
+        if (isCountDown)
         {
-            Timer += Time.deltaTime;
-            if (Timer > Timeee)
+            timer += Time.deltaTime;
+            if (timer > interval)
             {
                 if (int.Parse(barrierTxt.text)-1 <= 0)
                 {
                     barrierTxt.text = "0";
-                    isDead = false;
+                    isCountDown = false;
                     PlayerControllPanelView.instance.score.text = (int.Parse(PlayerControllPanelView.instance.score.text) + 10).ToString();
                     BarrierSpawnSpawn.instance.EnterBlood(barrierTxtOb);
                     BarrierSpawnSpawn.instance.EnterBarrier(this.gameObject);
@@ -75,7 +75,7 @@ public class BarrierControler : MonoBehaviour
                     barrierTxt.text = (int.Parse(barrierTxt.text) - 1).ToString();
                 }
                 #endregion 文字部分
-                Timer = 0;
+                timer = 0;
             }
         }
     }

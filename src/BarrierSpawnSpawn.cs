@@ -21,7 +21,7 @@ public class BarrierSpawnSpawn : MonoBehaviour
     // 障碍物初始化的位置
     public Transform BarrierPosObject;
     // 是否放置障碍物常规障碍物
-    public bool isDead;
+    public bool isSpawn;
     // 常规障碍物s 血量及血量障碍物队列部分
     public Queue<GameObject> bloodQueueStruct = new Queue<GameObject>();
     // 障碍物
@@ -61,7 +61,7 @@ public class BarrierSpawnSpawn : MonoBehaviour
     void Start()
     {
         // 第一组
-        isDead = true;
+        isSpawn = true;
         for (int i = 0; i < 10; i++)
         {
             // 血量障碍物
@@ -233,7 +233,7 @@ public class BarrierSpawnSpawn : MonoBehaviour
     /// </summary>
     private void GetBarrier()
     {
-        if (isDead)
+        if (isSpawn)
         {
             #region 各种障碍物部分
             int itemID=Random.Range(0,24);

@@ -9,9 +9,9 @@ public class CameraControl : MonoBehaviour
 	// Use this for initialization
 	void Awake ()
     {
-        float aspect = GetComponent<Camera>().orthographicSize;
-        aspect *= (((float)Screen.height / (float)Screen.width) / (height / width));
-        GetComponent<Camera>().orthographicSize = aspect;
-        transform.localPosition = new Vector3(pos.transform.localPosition.x, pos.transform.localPosition.y + (6 - aspect), -10);
+        float size = GetComponent<Camera>().orthographicSize;
+        size *= (((float)Screen.height / (float)Screen.width) / (height / width));
+        GetComponent<Camera>().orthographicSize = size;
+        transform.localPosition = new Vector3(pos.localPosition.x, pos.localPosition.y + (6 - size), -10);
 	}
 }

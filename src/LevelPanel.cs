@@ -7,7 +7,7 @@ public class LevelPanel : MonoBehaviour
 
     public Button closeBtn;
     public GameObject StartPanel;
-    public Button leveBtnl;
+    public Button leveBtn1;
     public Button leveBtn2;
     public Button leveBtn3;
     public Button leveBtn4;
@@ -41,7 +41,7 @@ public class LevelPanel : MonoBehaviour
            this.StartPanel.gameObject.SetActive(true);
             this.gameObject.SetActive(false);
         });
-        leveBtnl.onClick.AddListener(delegate () {
+        leveBtn1.onClick.AddListener(delegate () {
             GameManager.Instance.taskIndex = 1;
             taskTxt.text = "坚持5秒\n奖励:速度增加";
             closeTipsBtn.gameObject.SetActive(true);

@@ -18,7 +18,7 @@ public class PausePanelView : MonoBehaviour
             bgAllControler.instance.isBgMove = true;
             RightBtnControl.instance.isMove = true;
             LeftBtnControl.instance.isMove = true;
-            BarrierSpawnSpawn.instance.isDead = true;
+            BarrierSpawnSpawn.instance.isSpawn = true;
             PlayerControllPanelView.instance.isBeginTimer = true;
             this.gameObject.SetActive(false);
 

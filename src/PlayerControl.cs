@@ -30,7 +30,7 @@ public class PlayerControl : MonoBehaviour
         bgAllControler.instance.isBgMove = false;
         RightBtnControl.instance.isMove = false;
         LeftBtnControl.instance.isMove = false;
-        BarrierSpawnSpawn.instance.isDead = false;
+        BarrierSpawnSpawn.instance.isSpawn = false;
         PlayerControllPanelView.instance.isBeginTimer = false;
 
         endPanel.SetActive(true);

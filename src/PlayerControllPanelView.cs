@@ -65,7 +65,7 @@ public class PlayerControllPanelView : MonoBehaviour
             bgAllControler.instance.isBgMove = false;
             RightBtnControl.instance.isMove = false;
             LeftBtnControl.instance.isMove = false;
-            BarrierSpawnSpawn.instance.isDead = false;
+            BarrierSpawnSpawn.instance.isSpawn = false;
             isBeginTimer = false;
             // Only when the player's first child has a child of its own is that child's
             // CongCiControl disabled and the scene object named "Timer" paused; otherwise the

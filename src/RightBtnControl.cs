@@ -18,7 +18,7 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
 
     public bool isRetrograde;
 
-    public float temporary;
+    public float savedBgSpeed;
 
 
     void Awake()
@@ -75,10 +75,10 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
 
         Timer timer = Timer.createTimer("Timer");
 
-        timer.startTiming(3, OnComplete1, OnProcess, true, false, true);
+        timer.startTiming(3, OnComplete, OnProcess, true, false, true);
         isInvincible = true;
 
-        temporary = bgAllControler.instance.bgSpeed; 
+        savedBgSpeed = bgAllControler.instance.bgSpeed; 
         bgAllControler.instance.bgSpeed = 5;
     }
 
@@ -91,10 +91,10 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
 
         Timer timer = Timer.createTimer("Timer");
 
-        timer.startTiming(5, OnComplete1, OnProcess, true, false, true);
+        timer.startTiming(5, OnComplete, OnProcess, true, false, true);
         isInvincible = true;
 
-        temporary = bgAllControler.instance.bgSpeed; 
+        savedBgSpeed = bgAllControler.instance.bgSpeed; 
         bgAllControler.instance.bgSpeed = 5;
     }
     
@@ -113,7 +113,7 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
         }
     }
 
-    void OnComplete1()
+    void OnComplete()
     {
         player.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 350));
         player.GetComponent<Rigidbody2D>().gravityScale = 1;
@@ -123,7 +123,7 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
         Destroy(player.transform.GetChild(0).GetChild(0).gameObject);
         isInvincible = false;
 
-        bgAllControler.instance.bgSpeed = temporary;
+        bgAllControler.instance.bgSpeed = savedBgSpeed;
     }
 
     public void AddForceForPlayer()
@@ -140,12 +140,12 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
         }
         else
         {
-            ReDuceHeart();
+            ReduceHeart();
         }
     }
 
     //减去一颗心
-    public void ReDuceHeart()
+    public void ReduceHeart()
     {
         if (int.Parse(PlayerControllPanelView.instance.heartTxt.text) > 1)
         {

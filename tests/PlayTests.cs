@@ -245,11 +245,11 @@ public class PlayTests
 
         Touch(21);
         Assert.False(RightBtnControl.instance.isMove);
-        Assert.False(BarrierSpawnSpawn.instance.isDead);
+        Assert.False(BarrierSpawnSpawn.instance.isSpawn);
         Assert.Equal(0, Play.Body.gravityScale);
         Play.Do("wait 0.3");
         Assert.True(LeftBtnControl.instance.isMove);
-        Assert.True(BarrierSpawnSpawn.instance.isDead);
+        Assert.True(BarrierSpawnSpawn.instance.isSpawn);
         Assert.Equal(1, Play.Body.gravityScale);
 
         Touch(23);

@@ -86,7 +86,7 @@ public class RunTests
         Assert.False(Play.Player.GetComponent<BoxCollider2D>().enabled);
         Assert.False(bgAllControler.instance.isBgMove);
         Assert.False(LeftBtnControl.instance.isMove);
-        Assert.False(BarrierSpawnSpawn.instance.isDead);
+        Assert.False(BarrierSpawnSpawn.instance.isSpawn);
         Assert.Equal("fait", Play.Find("endImage").GetComponent<UnityEngine.UI.Image>().sprite.name);
         float timer = Hud.timer;
         Play.Do("wait 1");
