@@ -15,7 +15,7 @@ public class Barrier04JiaoSui : MonoBehaviour
                 timer.startTiming(0.3f, OnComplete, OnProcess, true, false, true);
                 // 设置重力
                 RightBtnControl.instance.player.GetComponent<Rigidbody2D>().gravityScale = 0;
-                RightBtnControl.instance.player.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+                RightBtnControl.instance.player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
                 // 限制
                 RightBtnControl.instance.isMove = false;
                 LeftBtnControl.instance.isMove = false;

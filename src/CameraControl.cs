@@ -10,7 +10,7 @@ public class CameraControl : MonoBehaviour
 	void Awake ()
     {
         float size = GetComponent<Camera>().orthographicSize;
-        size *= (((float)Screen.height / (float)Screen.width) / (height / width));
+        size *= (((float)Screen.height / Screen.width) / (height / width));
         GetComponent<Camera>().orthographicSize = size;
         transform.localPosition = new Vector3(pos.localPosition.x, pos.localPosition.y + (6 - size), -10);
 	}

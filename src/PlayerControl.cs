@@ -23,7 +23,7 @@ public class PlayerControl : MonoBehaviour
 	public void Die ()
 	{
         RightBtnControl.instance.player.GetComponent<Rigidbody2D>().gravityScale = 0;
-        RightBtnControl.instance.player.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+        RightBtnControl.instance.player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
         RightBtnControl.instance.player.GetComponent<BoxCollider2D>().enabled = false;
 
 

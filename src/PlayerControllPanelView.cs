@@ -59,7 +59,7 @@ public class PlayerControllPanelView : MonoBehaviour
             // Zero gravity and zero velocity hold the player in place, and turning off its
             // collider keeps hazard triggers from firing while paused.
             RightBtnControl.instance.player.GetComponent<Rigidbody2D>().gravityScale = 0;
-            RightBtnControl.instance.player.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+            RightBtnControl.instance.player.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
             RightBtnControl.instance.player.GetComponent<BoxCollider2D>().enabled = false;
             PausePanel.gameObject.SetActive(true);
             bgAllControler.instance.isBgMove = false;

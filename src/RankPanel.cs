@@ -34,6 +34,6 @@ public class RankPanel : MonoBehaviour
         timeTxt.text = PlayerPrefs.GetFloat("timer").ToString();
         // Distance is the whole seconds of the stored time times 12: a time of 10.7 truncates to
         // 10, which shows "120m".
-        juliTxt.text = ((int)(float.Parse(PlayerPrefs.GetFloat("timer").ToString())) * 12).ToString() + "m";
+        juliTxt.text = ((int)PlayerPrefs.GetFloat("timer") * 12).ToString() + "m";
     }
 }

@@ -68,8 +68,8 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
 
     public void AddSmallCongCi()
     {
-        GameObject obj = (GameObject)Instantiate(Resources.Load<GameObject>("Prefab/Anim/congciAnim"), player.transform.GetChild(0));
-        obj.transform.localPosition = new Vector3(0, 0, 0);
+        GameObject obj = Instantiate(Resources.Load<GameObject>("Prefab/Anim/congciAnim"), player.transform.GetChild(0));
+        obj.transform.localPosition = Vector3.zero;
 
         player.GetComponent<Rigidbody2D>().gravityScale = 0;
 
@@ -84,8 +84,8 @@ public class RightBtnControl : MonoBehaviour,IPointerDownHandler, IPointerUpHand
 
     public void AddLargeCongCi()
     {
-        GameObject obj = (GameObject)Instantiate(Resources.Load<GameObject>("Prefab/Anim/congciAnim"), player.transform.GetChild(0));
-        obj.transform.localPosition = new Vector3(0, 0, 0);
+        GameObject obj = Instantiate(Resources.Load<GameObject>("Prefab/Anim/congciAnim"), player.transform.GetChild(0));
+        obj.transform.localPosition = Vector3.zero;
 
         player.GetComponent<Rigidbody2D>().gravityScale = 0;
 
