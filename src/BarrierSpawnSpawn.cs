@@ -6,10 +6,9 @@ using UnityEngine.UI;
 public class BarrierSpawnSpawn : MonoBehaviour
 {
     #region 单例实例
-    // 1声明公共静态化
+    // 声明公共静态化
     public static BarrierSpawnSpawn instance = null;
     #endregion 单例实例
-    // 3Awake
     void Awake()
     {
         instance = this;
