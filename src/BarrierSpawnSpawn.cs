@@ -22,13 +22,13 @@ public class BarrierSpawnSpawn : MonoBehaviour
     // 是否放置障碍物常规障碍物
     public bool isSpawn;
     // 常规障碍物s 血量及血量障碍物队列部分
-    public Queue<GameObject> bloodQueueStruct = new Queue<GameObject>();
+    public Queue<GameObject> bloodQueue = new Queue<GameObject>();
     // 障碍物
-    public Queue<GameObject> barrierQueueStruct = new Queue<GameObject>();
+    public Queue<GameObject> barrierQueue = new Queue<GameObject>();
     // 没有血量障碍物
-    public Queue<GameObject> barrierNoTxtQueueStruct = new Queue<GameObject>();
+    public Queue<GameObject> barrierNoTxtQueue = new Queue<GameObject>();
     // 直接死亡的石头
-    public Queue<GameObject> barrierDeadQueueStruct = new Queue<GameObject>();
+    public Queue<GameObject> barrierDeadQueue = new Queue<GameObject>();
     // 血量增益的队列
     public Queue<GameObject> barrierHeartQueue = new Queue<GameObject>();
     // 无敌增益障碍物
@@ -71,8 +71,8 @@ public class BarrierSpawnSpawn : MonoBehaviour
             GameObject bloodTmp = Instantiate(Resources.Load<GameObject>("Prefab/Blood/bloodTxt"), BloodPosObject);
             bloodTmp.transform.localPosition = Vector3.zero;
             // 放入对象池
-            bloodQueueStruct.Enqueue(bloodTmp);
-            barrierQueueStruct.Enqueue(barrierTmp);
+            bloodQueue.Enqueue(bloodTmp);
+            barrierQueue.Enqueue(barrierTmp);
         }
         // 第二组
         for (int i = 0; i < 6; i++)
@@ -82,7 +82,7 @@ public class BarrierSpawnSpawn : MonoBehaviour
             barrierNoTxt.transform.SetParent(BarrierPosObject);
             barrierNoTxt.transform.localPosition = Vector3.zero;
             //放入队列
-            barrierNoTxtQueueStruct.Enqueue(barrierNoTxt);
+            barrierNoTxtQueue.Enqueue(barrierNoTxt);
         }
         // 第三组
         for (int i = 0; i < 6; i++)
@@ -92,7 +92,7 @@ public class BarrierSpawnSpawn : MonoBehaviour
             barrierDeadtmp.transform.SetParent(BarrierPosObject);
             barrierDeadtmp.transform.localPosition = Vector3.zero;
             //放入队列
-            barrierDeadQueueStruct.Enqueue(barrierDeadtmp);
+            barrierDeadQueue.Enqueue(barrierDeadtmp);
         }
         // 第四组
         //血量
@@ -239,11 +239,11 @@ public class BarrierSpawnSpawn : MonoBehaviour
             if (itemID>=0&&itemID<5)
             {
                 // 血量障碍物
-                GameObject blood = bloodQueueStruct.Dequeue();
+                GameObject blood = bloodQueue.Dequeue();
                 blood.transform.GetChild(0).GetComponent<Text>().text = Random.Range(5, 8).ToString();
                 blood.transform.SetParent(ParentObject);
                 // 生成一个障碍物
-                GameObject barrierTmp = barrierQueueStruct.Dequeue();
+                GameObject barrierTmp = barrierQueue.Dequeue();
                 barrierTmp.transform.position = new Vector2(Random.Range(-1.79f, 1.79f), -6.1f);
                 barrierTmp.transform.SetParent(this.transform);
                 barrierTmp.GetComponent<BarrierControler>().barrierTxtOb = blood;
@@ -252,7 +252,7 @@ public class BarrierSpawnSpawn : MonoBehaviour
             else if (itemID>=5&&itemID<7)
             {
                     // 生成一个无血量障碍物
-                    GameObject barrierNoTxtTmp = barrierNoTxtQueueStruct.Dequeue();
+                    GameObject barrierNoTxtTmp = barrierNoTxtQueue.Dequeue();
 
                     barrierNoTxtTmp.transform.position = new Vector2(Random.Range(-1.79f, 1.79f), -6.1f);
                     barrierNoTxtTmp.transform.SetParent(this.transform);
@@ -260,7 +260,7 @@ public class BarrierSpawnSpawn : MonoBehaviour
             else if (itemID>=7&&itemID<10)
             {
                 // 生成一个障碍物死亡障碍物
-                GameObject barrierDeadTmp = barrierDeadQueueStruct.Dequeue();
+                GameObject barrierDeadTmp = barrierDeadQueue.Dequeue();
                 //重新初始化位置
                 barrierDeadTmp.transform.position = new Vector2(Random.Range(-1.79f, 1.79f), -6.1f);
                 barrierDeadTmp.transform.SetParent(this.transform);
@@ -397,7 +397,7 @@ public class BarrierSpawnSpawn : MonoBehaviour
     // 血量障碍物的进队列
     public void EnterBarrier(GameObject ob)
     {
-        barrierQueueStruct.Enqueue(ob.gameObject);
+        barrierQueue.Enqueue(ob.gameObject);
         ob.transform.SetParent(BarrierPosObject);
         ob.transform.localPosition = Vector3.zero;
 
@@ -406,21 +406,21 @@ public class BarrierSpawnSpawn : MonoBehaviour
     public void EnterBlood(GameObject blood)
     {
         blood.gameObject.GetComponent<BloodFlowerFlower>().target = null;
-        bloodQueueStruct.Enqueue(blood.gameObject);
+        bloodQueue.Enqueue(blood.gameObject);
         blood.transform.SetParent(BloodPosObject);
         blood.transform.localPosition = Vector3.zero;
     }
     // 没有血量障碍物的进队列
     public void EnterBarrierNoTxt(GameObject obNoTxt)
     {
-        barrierNoTxtQueueStruct.Enqueue(obNoTxt.gameObject);
+        barrierNoTxtQueue.Enqueue(obNoTxt.gameObject);
         obNoTxt.transform.SetParent(BarrierPosObject);
         obNoTxt.transform.localPosition = Vector3.zero;
     }
     // 障碍物死亡的进队列
     public void EnterbarrierDead(GameObject barrierDead)
     {
-        barrierDeadQueueStruct.Enqueue(barrierDead.gameObject);
+        barrierDeadQueue.Enqueue(barrierDead.gameObject);
         barrierDead.transform.SetParent(BarrierPosObject);
         barrierDead.transform.localPosition = Vector3.zero;
     }

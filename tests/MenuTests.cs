@@ -11,7 +11,7 @@ public class MenuTests
         GameManager manager = GameManager.Instance;
         Play.Do("click startBtn");
         // The new scene's Starts have run before the next input: the pools are filled.
-        Assert.Equal(10, BarrierSpawnSpawn.instance.barrierQueueStruct.Count);
+        Assert.Equal(10, BarrierSpawnSpawn.instance.barrierQueue.Count);
         Play.Do("wait 1");
         Assert.Equal(1, Engine.sceneIndex);
         Assert.Same(manager, GameManager.Instance);

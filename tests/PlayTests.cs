@@ -72,8 +72,8 @@ public class PlayTests
     public void SpawnerPutsOutPooledBarriersThatTopTakesBack()
     {
         Play.Run();
-        Assert.Equal(10, BarrierSpawnSpawn.instance.barrierQueueStruct.Count);
-        Assert.Equal(10, BarrierSpawnSpawn.instance.bloodQueueStruct.Count);
+        Assert.Equal(10, BarrierSpawnSpawn.instance.barrierQueue.Count);
+        Assert.Equal(10, BarrierSpawnSpawn.instance.bloodQueue.Count);
         Assert.Equal(8, BarrierSpawnSpawn.instance.barrierJianQueue.Count);
         GameObject barrier = Play.Spawn(0);
         Assert.Equal(-6.1f, barrier.transform.position.y, 3);
